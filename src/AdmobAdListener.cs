@@ -89,7 +89,7 @@ public class AdmobAdListener : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Dismissal starts the 60 second gap and requests the next interstitial right away.
+	/// Dismissal starts the addgap wait and requests the next interstitial right away.
 	/// </summary>
 	void OnDismissScreenInterstitial(){
 		FindObjectOfType<InterAddHanderler>().Lastad = Time.time;

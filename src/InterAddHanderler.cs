@@ -45,9 +45,9 @@ public class InterAddHanderler : MonoBehaviour {
 			Debug.Log("Time: "+Time.time);
 			Debug.Log("Lastad: "+Lastad);
 			Debug.Log("AdTime: "+AdTime);
-			// Shows an interstitial only if one is loaded and over 60 seconds have passed since
+			// Shows an interstitial only if one is loaded and over addgap seconds have passed since
 			// the last was dismissed.
-			if(AdTime > 60)
+			if(AdTime > addgap)
 			{
 				AdmobAd.Instance().ShowInterstitialAd();	
 			}
