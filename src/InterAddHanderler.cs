@@ -49,6 +49,7 @@ public class InterAddHanderler : MonoBehaviour {
 			// the last was dismissed.
 			if(AdTime > addgap)
 			{
+				this.adLoaded = false;
 				AdmobAd.Instance().ShowInterstitialAd();	
 			}
 		}
