@@ -81,10 +81,9 @@ public class Drivescript : MonoBehaviour
 		gameObject.rigidbody2D.velocity = Vector2.zero;
 		Crashed = true;
 		GA.API.Design.NewEvent("PlayerDeath",gameObject.transform.position);
-		updown[] m = GameObject.FindObjectsOfType<updown>();
-		foreach(updown s in m)
+		foreach(updown obstacle in GameObject.FindObjectsOfType<updown>())
 		{
-			s.Stop();	
+			obstacle.Stop();	
 		}
 	}
 
